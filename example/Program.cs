@@ -71,8 +71,8 @@ public static class Program
 				break;
 			case "look":
 				// The mouse-look's part: the player and its children turn toward the object.
-				Vector3 target = GameObject.Find(arg).transform.position;
-				Transform player = GameObject.Find("Player").transform;
+				Vector3 target = Named(arg).transform.position;
+				Transform player = Named("Player").transform;
 				player.LookAt(target);
 				player.children.ForEach(child => child.LookAt(target));
 				break;
@@ -109,6 +109,16 @@ public static class Program
 		}
 		logged = UnityHost.log.Count;
 		return text.ToString();
+	}
+
+	static GameObject Named(string name)
+	{
+		GameObject o = GameObject.Find(name);
+		if (!o)
+		{
+			throw new ArgumentException("no object " + name + " in this scene");
+		}
+		return o;
 	}
 
 	static Rect RectField(string name)

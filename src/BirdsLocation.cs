@@ -43,7 +43,7 @@ public class BirdsLocation : MonoBehaviour
 
 
 		// These levels need at least one object tagged BodyMain, since birds[0] is read.
-		if (Application.loadedLevel == 1 || Application.loadedLevel == 6 || Application.loadedLevel == 11 || Application.loadedLevel == 16) {
+		if (Application.loadedLevel == 2 || Application.loadedLevel == 7 || Application.loadedLevel == 12 || Application.loadedLevel == 17) {
 
 			// World x over 17 places the marker in the 1280x800 layout; x 170 maps to 10.
 			bird1.x = (birds [0].transform.position.x/17);

@@ -259,7 +259,7 @@ public class Level0 : MonoBehaviour
 		}
 		
 		// Bird picker. Each bird after the eagle unlocks once level 1 of the previous bird is
-		// cleared: owl needs EagleLevel1, crow needs OwlLevel1.
+		// cleared: owl needs EagleLevel1, crow needs OwlLevel1, sparrow needs CrowLevel1.
 		if(isShowBirdsButtons && !isShowCrowLevels  && !isShowEagleLevels && !isShowOwlLevels && !isShowSparrowLevels && PlayerPrefs.GetInt("CrowLevelPanel") == 0 && PlayerPrefs.GetInt("OwlLevelPanel") == 0 && 	PlayerPrefs.GetInt("EagleLevelPanel") == 0)
 		{
 			GUI.DrawTexture(selectBirdR, selectBirdTexture);
@@ -298,6 +298,19 @@ public class Level0 : MonoBehaviour
 			{
 				GUI.Button(crowR,  string.Empty, crowStyle);
 				GUI.DrawTexture(BirdLock3, birdLockingText);
+			}
+			
+			if(PlayerPrefs.GetInt("CrowLevel1") == 1)
+			{				
+				if(GUI.Button(sparrowR,  string.Empty, sparrowStyle))
+				{
+					isShowSparrowLevels = true;
+				}
+			}
+			else
+			{
+				GUI.Button(sparrowR,  string.Empty, sparrowStyle);
+				GUI.DrawTexture(BirdLock4, birdLockingText);
 			}
 			
 			if(GUI.Button(crossR,  string.Empty, crossStyle))
@@ -382,6 +395,7 @@ public class Level0 : MonoBehaviour
 			{
 				AdsManager.Instance.ShowStartApp();
 				isShowEagleLevels = false;
+				PlayerPrefs.SetInt("EagleLevelPanel", 0);
 			}
 			
 		}
@@ -457,6 +471,7 @@ public class Level0 : MonoBehaviour
 			if(GUI.Button(crossR,  string.Empty, crossStyle))
 			{
 				isShowOwlLevels = false;
+				PlayerPrefs.SetInt("OwlLevelPanel", 0);
 				AdsManager.Instance.ShowStartApp();
 			}
 			
@@ -533,6 +548,7 @@ public class Level0 : MonoBehaviour
 			if(GUI.Button(crossR,  string.Empty, crossStyle))
 			{
 				isShowCrowLevels = false;
+				PlayerPrefs.SetInt("CrowLevelPanel", 0);
 				AdsManager.Instance.ShowStartApp();
 			}
 			
@@ -548,9 +564,8 @@ public class Level0 : MonoBehaviour
 			
 			if(GUI.Button(sparrowLevelR1,  string.Empty, sparrowLevelStyle1))
 			{
-				// Loads by build index rather than by name. Index 16 is the first sparrow index in
-				// SoundforLevels.
-				Application.LoadLevel(16); 
+				// Loads by build index rather than by name. Index 17 is SparrowLevel1.
+				Application.LoadLevel(17); 
 			}
 			
 			if(PlayerPrefs.GetInt("SparrowLevel1") == 1)

@@ -256,4 +256,60 @@ public class GameTests
 		Assert.Equal(4, Count(panel, "DrawTexture lockTexture"));
 		Assert.StartsWith("scene Level0", Program.Run("click eagleLevelR2"));
 	}
+
+	[Fact]
+	public void BirdPickerLocksEachBirdUntilLevelOneOfTheBirdBefore()
+	{
+		Assert.Equal(3, Count(Program.Run("click playR"), "DrawTexture birdLockingText"));
+		Assert.Contains("DrawTexture selectBirdTexture", Program.Run("click sparrowR"));
+		PlayerPrefs.SetInt("EagleLevel1", 1);
+		PlayerPrefs.SetInt("OwlLevel1", 1);
+		PlayerPrefs.SetInt("CrowLevel1", 1);
+		Assert.DoesNotContain("birdLockingText", Program.Run(""));
+		Assert.Contains("Button sparrowLevelStyle1", Program.Run("click sparrowR"));
+		Assert.StartsWith("scene SparrowLevel1", Program.Run("click sparrowLevelR1"));
+		Assert.Equal("Sparrow_Bird", Level.bird.name);
+	}
+
+	[Fact]
+	public void LevelPanelLoadsItsLevelsClosesAndReopensAfterNext()
+	{
+		Program.Run("click playR");
+		Program.Run("click eagleR");
+		string closed = Program.Run("click crossR");
+		Assert.Contains("log StartApp: StartAppWrapper.showAd", closed);
+		Assert.Contains("Button eagleStyle", closed);
+		Program.Run("click eagleR");
+		GoogleMobileAds.Api.InterstitialAd.available = true;
+		string level = Program.Run("click eagleLevelR1");
+		Assert.StartsWith("scene EagleLevel1", level);
+		Assert.Contains("log AdMob: InterstitialAd.Show", level);
+		Win();
+		string panel = Program.Run("click nextLevel");
+		Assert.Contains("Button eagleLevelStyle2", panel);
+		Assert.Equal(3, Count(panel, "DrawTexture lockTexture"));
+	}
+
+	[Fact]
+	public void EachBirdsLevelsPlayItsMusicAndTheMenuItsOwn()
+	{
+		Assert.Contains("log AudioSource.Play menu_background", menu);
+		string[] scenes = { "EagleLevel5", "OwlLevel1", "CrowLevel5", "SparrowLevel1", "SparrowLevel5" };
+		string[] clips = { "eagle", "owl", "crow", "sparrows", "sparrows" };
+		for (int i = 0; i < scenes.Length; i++)
+		{
+			Assert.Contains("log AudioSource.Play " + clips[i] + "_background", Go(scenes[i]));
+		}
+	}
+
+	[Fact]
+	public void MarkerOfTheFirstBirdShowsOnlyOnEachBirdsFirstLevel()
+	{
+		foreach (string scene in new[] { "EagleLevel1", "OwlLevel1", "CrowLevel1", "SparrowLevel1" })
+		{
+			Assert.Contains("DrawTexture birdSymbolText", Go(scene));
+		}
+		Assert.DoesNotContain("birdSymbolText", Go("EagleLevel2"));
+		Assert.DoesNotContain("birdSymbolText", Go("OwlLevel5"));
+	}
 }
