@@ -99,9 +99,12 @@ public static class Program
 		{
 			text.Append("  " + call + "\n");
 		}
-		foreach (GameObject o in UnityHost.objects.Where(o => objects))
+		if (objects)
 		{
-			text.Append("  object " + o.name + " " + o.tag + " " + o.transform.position + " yaw " + Math.Round(o.transform.eulerAngles.y) + "\n");
+			foreach (GameObject o in UnityHost.objects)
+			{
+				text.Append("  object " + o.name + " " + o.tag + " " + o.transform.position + " yaw " + Math.Round(o.transform.eulerAngles.y) + "\n");
+			}
 		}
 		foreach (IGrouping<string, string> line in UnityHost.log.Skip(logged).GroupBy(l => l))
 		{

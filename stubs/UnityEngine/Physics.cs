@@ -105,7 +105,11 @@ namespace UnityEngine
 				}
 				body.transform.position = body.transform.position + rigidbody.velocity * Time.deltaTime;
 				BoxCollider box = body.GetComponent<BoxCollider>();
-				foreach (BoxCollider other in Boxes().Where(b => box != null && b != box))
+				if (box == null)
+				{
+					continue;
+				}
+				foreach (BoxCollider other in Boxes().Where(b => b != box))
 				{
 					KeyValuePair<BoxCollider, BoxCollider> pair = new KeyValuePair<BoxCollider, BoxCollider>(box, other);
 					if (!box.Touches(other))
