@@ -69,11 +69,11 @@ public class BirdScript : MonoBehaviour {
 			rigidbody.useGravity = true;
 			rigidbody.isKinematic = false;
 			animation.CrossFade ("deathGoToFall", 1);
-			// The tumble adds one degree per frame until ground contact, so spin speed follows
-			// frame rate.
+			// The tumble turns the bird one degree per frame about its own pitch axis, keeping its
+			// heading, until ground contact, so spin speed follows frame rate.
 			if(isCollidedWithDesert == false){
 			rotationAfterDeath = rotationAfterDeath + 1;
-			transform.eulerAngles = new Vector3 (transform.rotation.x + rotationAfterDeath, transform.rotation.y, transform.rotation.z);
+			transform.rotation = transform.rotation * Quaternion.Euler (1, 0, 0);
 			}
 		}
 	}

@@ -42,8 +42,8 @@ public class BirdsLocation : MonoBehaviour
 
 
 
-		// These levels need at least one object tagged BodyMain, since birds[0] is read.
-		if (Application.loadedLevel == 2 || Application.loadedLevel == 7 || Application.loadedLevel == 12 || Application.loadedLevel == 17) {
+		// On these levels the marker follows birds[0] while a bird is left.
+		if ((Application.loadedLevel == 2 || Application.loadedLevel == 7 || Application.loadedLevel == 12 || Application.loadedLevel == 17) && birds.Length > 0) {
 
 			// World x over 17 places the marker in the 1280x800 layout; x 170 maps to 10.
 			bird1.x = (birds [0].transform.position.x/17);

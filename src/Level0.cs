@@ -197,21 +197,6 @@ public class Level0 : MonoBehaviour
 			GUI.DrawTexture(backgroundR, backgroundStyle);
 		}	
 
-		if(isShowQuit)
-		{
-			GUI.DrawTexture(quitR, quitText);
-			
-			if(GUI.Button(yesR,  string.Empty, yesStyle))
-			{
-				Application.Quit();
-			}
-			
-			if(GUI.Button(noR,  string.Empty, noStyle))
-			{
-				isShowQuit = false;
-			}
-		}
-		
 		// Main buttons show only when no other layer is open. The saved panel flags count as open
 		// panels, so they also gate this across scene loads.
 		if(!isShowQuit && !isShowBirdsButtons && !isShowCrowLevels && !isShowEagleLevels && !isShowOwlLevels && !isShowSparrowLevels && 
@@ -642,6 +627,22 @@ public class Level0 : MonoBehaviour
 				// isShowMainButtons is cleared too, so the main buttons reappear.
 				isShowHelp = false;
 				isShowMainButtons = false;
+			}
+		}
+
+		// Drawn last, so the prompt lies over whichever panel is open.
+		if(isShowQuit)
+		{
+			GUI.DrawTexture(quitR, quitText);
+			
+			if(GUI.Button(yesR,  string.Empty, yesStyle))
+			{
+				Application.Quit();
+			}
+			
+			if(GUI.Button(noR,  string.Empty, noStyle))
+			{
+				isShowQuit = false;
 			}
 		}
 	}

@@ -94,6 +94,15 @@ public class GameTests
 	}
 
 	[Fact]
+	public void QuitPromptLiesOverAnOpenLevelPanel()
+	{
+		Program.Run("click playR");
+		Program.Run("click eagleR");
+		string prompt = Program.Run("key Escape");
+		Assert.True(prompt.LastIndexOf("DrawTexture backgroundStyle") < prompt.IndexOf("DrawTexture quitText"));
+	}
+
+	[Fact]
 	public void LevelStartsWithItsTimeBirdsAndCountdown()
 	{
 		string level = Go("EagleLevel2");
@@ -125,8 +134,12 @@ public class GameTests
 		Go("EagleLevel1");
 		GameObject bird = Birds[0];
 		Program.Run("look BirdSpawnPoint1");
+		Vector3 flying = bird.transform.eulerAngles;
 		Program.Run("fire");
 		Assert.True(bird.GetComponent<BirdScript>().isDead);
+		// Two frames of tumble: one degree of pitch each, the heading kept.
+		Assert.InRange(bird.transform.eulerAngles.x - flying.x, 1.5, 2.5);
+		Assert.Equal(flying.y, bird.transform.eulerAngles.y, 0.5);
 		Assert.False(Birds[1].GetComponent<BirdScript>().isDead);
 		Assert.True(bird.rigidbody.useGravity && !bird.rigidbody.isKinematic);
 		Assert.Equal(0, bird.transform.FindChild("Plane").localScale.magnitude);
@@ -148,6 +161,7 @@ public class GameTests
 		Assert.Equal(1, PlayerPrefs.GetInt("EagleLevel1"));
 		Assert.Contains("DrawTexture levelCompleted", done);
 		Assert.Contains("Button nextLevelStyle", done);
+		Assert.DoesNotContain("Exception", done);
 		Assert.Equal(1, Count(done, "StartAppWrapper.showAd"));
 		Assert.False(GameObject.Find("Player").GetComponent<FPSInputController>().enabled);
 		Assert.StartsWith("scene Level0", Program.Run("click nextLevel"));
@@ -288,6 +302,19 @@ public class GameTests
 		string panel = Program.Run("click nextLevel");
 		Assert.Contains("Button eagleLevelStyle2", panel);
 		Assert.Equal(3, Count(panel, "DrawTexture lockTexture"));
+	}
+
+	[Fact]
+	public void OwlAndCrowPanelCrossesCloseTheirPanels()
+	{
+		PlayerPrefs.SetInt("EagleLevel1", 1);
+		PlayerPrefs.SetInt("OwlLevel1", 1);
+		Program.Run("click playR");
+		foreach (string bird in new[] { "owl", "crow" })
+		{
+			Program.Run("click " + bird + "R");
+			Assert.Contains("Button " + bird + "Style", Program.Run("click crossR"));
+		}
 	}
 
 	[Fact]
