@@ -23,11 +23,11 @@ public class ShowGameOverLevelCompleted : MonoBehaviour
 	/// Stays 1 until an ad has been shown on this screen, then becomes 2. This makes the ad fire
 	/// once per scene load rather than on every OnGUI call.
 	/// </summary>
-	public int aadsss;
+	public int adOnlyOnce;
 
 	void Start()
 	{
-		aadsss = 1;
+		adOnlyOnce = 1;
 	}
 	
 	void Update()
@@ -50,7 +50,7 @@ public class ShowGameOverLevelCompleted : MonoBehaviour
 			GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
 			GameObject.Find("M24_Gun").GetComponent<Gun>().enabled = false;
 			
-			if(aadsss == 1)
+			if(adOnlyOnce == 1)
 			{
 				// Game over tries Heyzap first, while level complete tries Unity Ads first. The
 				// StartApp fallback shows an ad, then loads the next one.
@@ -72,7 +72,7 @@ public class ShowGameOverLevelCompleted : MonoBehaviour
 					StartApp.StartAppWrapper.loadAd();
 				}
 				
-				aadsss = 2;
+				adOnlyOnce = 2;
 			}
 			
 			GUI.DrawTexture(gameOverR, gameOverText);
@@ -94,7 +94,7 @@ public class ShowGameOverLevelCompleted : MonoBehaviour
 			GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled = false;
 			GameObject.Find("M24_Gun").GetComponent<Gun>().enabled = false;
 
-			if(aadsss == 1)
+			if(adOnlyOnce == 1)
 			{
 				if (UnityEngine.Advertisements.Advertisement.IsReady())
 				{
@@ -114,7 +114,7 @@ public class ShowGameOverLevelCompleted : MonoBehaviour
 					StartApp.StartAppWrapper.loadAd();
 				}
 				
-				aadsss = 2;
+				adOnlyOnce = 2;
 			}
 			
 			GUI.DrawTexture(gameOverR, levelCompleted);
