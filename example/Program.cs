@@ -137,7 +137,7 @@ public static class Program
 		throw new ArgumentException("no Rect field " + name + " in this scene");
 	}
 
-	// The scenes, in DESIGN's layout.
+	// Builds the scene of a name: Loading, the menu, or a level.
 	static void Build(string scene)
 	{
 		if (scene == "Loading")

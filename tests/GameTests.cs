@@ -6,7 +6,7 @@ using Xunit;
 // The engine stand-in is static state.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs, played through the example's scenes and commands as a user would.
+// The game, played through the example's scenes and commands as a user would.
 public class GameTests
 {
 	readonly string menu;
